@@ -25,17 +25,13 @@ namespace WMPLib
                 this.player = player;
             }
 
-            public bool IsPlaying { get; private set; }
-
             public void play()
             {
-                IsPlaying = true;
                 Console.WriteLine("Sound: play " + player.URL);
             }
 
             public void stop()
             {
-                IsPlaying = false;
                 Console.WriteLine("Sound: stop " + player.URL);
             }
         }
