@@ -46,6 +46,9 @@ namespace TerminatorTests
 
             Tick(script);
             Assert.All(markers, b => Assert.Equal(BlipSprite.Rampage, b.Sprite));
+            int time = Game.GameTime;
+            Tick(script);
+            Assert.Equal(time, Game.GameTime); // the sprites are set once: later ticks do not wait
         }
 
         [Fact]
@@ -118,7 +121,9 @@ namespace TerminatorTests
             Tick(script);
             Assert.Equal(new[] { "Sound: stop " + Theme, "Notify: Prisoner Event Abandoned" }, Shown());
             Assert.All(peds, ped => Assert.False(ped.Exists()));
-            Assert.Equal(markers[0].Position, World.GetActiveBlips().Except(before).Single().Position);
+            Blip rebuilt = World.GetActiveBlips().Except(before).Single();
+            Assert.Equal(markers[0].Position, rebuilt.Position);
+            Assert.Equal(BlipSprite.Rampage, rebuilt.Sprite);
 
             Game.Player.Character.Position = markers[0].Position;
             Tick(script);

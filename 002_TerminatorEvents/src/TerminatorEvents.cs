@@ -251,7 +251,9 @@ namespace TerminatorEvents
         bool InitializedPrisonerComplete6 = true;
 
         /// <summary>
-        /// Gates ChangeBlipsTick. While this is false, that handler runs its body on every tick.
+        /// Gates ChangeBlipsTick. While this is false, that handler runs its body once, on the next
+        /// tick. It starts false for the markers made at load, and each abandon sets it back to
+        /// false for the marker it rebuilds.
         /// </summary>
         bool InitializedChangeBlipsTick = false;
 
@@ -421,6 +423,7 @@ namespace TerminatorEvents
                     // Rebuilds the start marker at the same spot as the field initialiser, so
                     // returning to the spot restarts the event.
                     RELS1Blip = World.CreateBlip(new Vector3(-552.7673f, 3.138101f, 44.34626f));
+                    InitializedChangeBlipsTick = false;
 
                     // Re-arms the start check. The win and leave checks go idle until the next
                     // start refills the ped fields.
@@ -466,9 +469,8 @@ namespace TerminatorEvents
                     UI.Notify("A Prisoner Event Has Started");
                     UI.ShowSubtitle("Save The Captured Survivors", 9000);
 
-                    // The area cleared here uses the same fixed centre as event 1, not this
-                    // event's own spot.
-                    Function.Call(Hash.CLEAR_AREA, -557.8621f, 4.492497f, 44.36701f, 300f, false, false, false, false);
+                    // The area cleared here is centred on this event's own spot.
+                    Function.Call(Hash.CLEAR_AREA, 174.8679f, -1596.453f, 29.3417f, 300f, false, false, false, false);
 
                     RETLS3 = World.CreatePed(new Model(-839953400), new Vector3(175.2029f, -1591.591f, 29.34179f), -141.9785f);
                     RETLS4 = World.CreatePed(new Model(-839953400), new Vector3(179.244f, -1597.46f, 29.32244f), 44.01946f);
@@ -575,6 +577,7 @@ namespace TerminatorEvents
                     REPLS11.Delete();
                     REPLS12.Delete();
                     RELS2Blip = World.CreateBlip(new Vector3(179.244f, -1597.46f, 29.32244f));
+                    InitializedChangeBlipsTick = false;
 
                     InitializedRandEventLS2 = false;
                     InitializedTdeadcheckRandEventLS2 = true;
@@ -617,8 +620,8 @@ namespace TerminatorEvents
                     UI.Notify("A Prisoner Event Has Started");
                     UI.ShowSubtitle("Save The Captured Survivors", 9000);
 
-                    // The area cleared here uses the same fixed centre as event 1.
-                    Function.Call(Hash.CLEAR_AREA, -557.8621f, 4.492497f, 44.36701f, 300f, false, false, false, false);
+                    // The area cleared here is centred on this event's own spot.
+                    Function.Call(Hash.CLEAR_AREA, 896.62f, -1019.683f, 34.96692f, 300f, false, false, false, false);
 
                     RETLS5 = World.CreatePed(new Model(-839953400), new Vector3(897.0772f, -1023.127f, 34.96607f), -0.7102984f);
                     RETLS6 = World.CreatePed(new Model(-839953400), new Vector3(909.0505f, -1010.837f, 35.11384f), 3.904217f);
@@ -726,6 +729,7 @@ namespace TerminatorEvents
                     REPLS16.Delete();
                     REPLS17.Delete();
                     RELS3Blip = World.CreateBlip(new Vector3(896.62f, -1019.683f, 34.96692f));
+                    InitializedChangeBlipsTick = false;
 
                     InitializedRandEventLS3 = false;
                     InitializedTdeadcheckRandEventLS3 = true;
@@ -768,8 +772,8 @@ namespace TerminatorEvents
                     UI.Notify("A Prisoner Event Has Started");
                     UI.ShowSubtitle("Save The Captured Survivors", 9000);
 
-                    // The area cleared here uses the same fixed centre as event 1.
-                    Function.Call(Hash.CLEAR_AREA, -557.8621f, 4.492497f, 44.36701f, 300f, false, false, false, false);
+                    // The area cleared here is centred on this event's own spot.
+                    Function.Call(Hash.CLEAR_AREA, -1206.96f, -1336.046f, 4.76022f, 300f, false, false, false, false);
 
                     RETLS8 = World.CreatePed(new Model(-839953400), new Vector3(-1205.843f, -1346.375f, 4.629896f), -147.9916f);
                     RETLS9 = World.CreatePed(new Model(-839953400), new Vector3(-1201.056f, -1343.984f, 4.756062f), -139.9792f);
@@ -877,6 +881,7 @@ namespace TerminatorEvents
                     REPLS21.Delete();
                     REPLS22.Delete();
                     RELS4Blip = World.CreateBlip(new Vector3(-1206.96f, -1336.046f, 4.76022f));
+                    InitializedChangeBlipsTick = false;
 
                     InitializedRandEventLS4 = false;
                     InitializedTdeadcheckRandEventLS4 = true;
@@ -918,8 +923,8 @@ namespace TerminatorEvents
                     UI.Notify("A Prisoner Event Has Started");
                     UI.ShowSubtitle("Save The Captured Survivors", 9000);
 
-                    // The area cleared here uses the same fixed centre as event 1.
-                    Function.Call(Hash.CLEAR_AREA, -557.8621f, 4.492497f, 44.36701f, 300f, false, false, false, false);
+                    // The area cleared here is centred on this event's own spot.
+                    Function.Call(Hash.CLEAR_AREA, 1731.649f, 3723.206f, 34.01712f, 300f, false, false, false, false);
 
                     RETLS11 = World.CreatePed(new Model(-839953400), new Vector3(1733.05f, 3727.711f, 33.96551f), -157.9788f);
                     RETLS12 = World.CreatePed(new Model(-839953400), new Vector3(1728.71f, 3726.16f, 34.00986f), -154.9818f);
@@ -1023,6 +1028,7 @@ namespace TerminatorEvents
                     REPLS27.Delete();
                     REPLS28.Delete();
                     RELS5Blip = World.CreateBlip(new Vector3(1731.649f, 3723.206f, 34.01712f));
+                    InitializedChangeBlipsTick = false;
 
                     InitializedRandEventLS5 = false;
                     InitializedTdeadcheckRandEventLS5 = true;
@@ -1065,8 +1071,8 @@ namespace TerminatorEvents
                     UI.Notify("A Prisoner Event Has Started");
                     UI.ShowSubtitle("Save The Captured Survivors", 9000);
 
-                    // The area cleared here uses the same fixed centre as event 1.
-                    Function.Call(Hash.CLEAR_AREA, -557.8621f, 4.492497f, 44.36701f, 300f, false, false, false, false);
+                    // The area cleared here is centred on this event's own spot.
+                    Function.Call(Hash.CLEAR_AREA, -217.837f, 6345.811f, 31.77769f, 300f, false, false, false, false);
 
                     RETLS13 = World.CreatePed(new Model(-839953400), new Vector3(-213.8302f, 6344.729f, 31.60824f), 43.93246f);
                     RETLS14 = World.CreatePed(new Model(-839953400), new Vector3(-217.5807f, 6349.084f, 31.66894f), -135.9713f);
@@ -1174,6 +1180,7 @@ namespace TerminatorEvents
                     REPLS32.Delete();
                     REPLS33.Delete();
                     RELS6Blip = World.CreateBlip(new Vector3(-217.837f, 6345.811f, 31.77769f));
+                    InitializedChangeBlipsTick = false;
 
                     InitializedRandEventLS6 = false;
                     InitializedTdeadcheckRandEventLS6 = true;
@@ -1223,7 +1230,7 @@ namespace TerminatorEvents
                         UI.Notify("The Last Prisoner Event Has Started");
                         UI.ShowSubtitle("Save The Captured Survivors", 9000);
 
-                        Function.Call(Hash.CLEAR_AREA, -557.8621f, 4.492497f, 44.36701f, 300f, false, false, false, false);
+                        Function.Call(Hash.CLEAR_AREA, -978.066f, -2995.534f, 13.94507f, 300f, false, false, false, false);
 
                         // Three outer guards are spawned away from the captives, and six more ring
                         // the group below.
@@ -1483,9 +1490,9 @@ namespace TerminatorEvents
             }
         }
         /// <summary>
-        /// Sets the Rampage sprite on the six start blips created at load. Blips rebuilt on abandon
-        /// are new objects, so the sprite set here applies to whatever each field holds when this
-        /// handler runs.
+        /// Sets the Rampage sprite on the six start blips, once after load and once after each
+        /// abandon. Blips rebuilt on abandon are new objects, so the sprite set here applies to
+        /// whatever each field holds when this handler runs.
         /// </summary>
         void ChangeBlipsTick(object sender, EventArgs e)
         {
@@ -1499,6 +1506,7 @@ namespace TerminatorEvents
                 RELS4Blip.Sprite = BlipSprite.Rampage;
                 RELS5Blip.Sprite = BlipSprite.Rampage;
                 RELS6Blip.Sprite = BlipSprite.Rampage;
+                InitializedChangeBlipsTick = true;
             }
         }
     }
