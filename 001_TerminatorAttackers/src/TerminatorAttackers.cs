@@ -115,8 +115,9 @@ namespace TerminatorAttackers
                 // Play First Sound
                 WMPLib.WindowsMediaPlayer myPlayer;
                 myPlayer = new WMPLib.WindowsMediaPlayer();
-                // Loading the URL may start playback at once, depending on the player's autoStart
-                // setting. The explicit play() below comes after the spawn.
+                // autoStart is turned off, so loading the URL does not start playback. The explicit
+                // play() below comes after the spawn.
+                myPlayer.settings.autoStart = false;
                 myPlayer.URL = "C:\\TerminatorMp3s\\TermAlert.wav";
 
                 // Wait Before Creating attacker
@@ -217,6 +218,7 @@ namespace TerminatorAttackers
                 // Play First Sound
                 WMPLib.WindowsMediaPlayer myPlayer;
                 myPlayer = new WMPLib.WindowsMediaPlayer();
+                myPlayer.settings.autoStart = false;
                 myPlayer.URL = "C:\\TerminatorMp3s\\TermAlert.wav";
 
                 // Wait Before Creating attacker
@@ -308,6 +310,7 @@ namespace TerminatorAttackers
                 // Play First Sound
                 WMPLib.WindowsMediaPlayer myPlayer;
                 myPlayer = new WMPLib.WindowsMediaPlayer();
+                myPlayer.settings.autoStart = false;
                 myPlayer.URL = "C:\\TerminatorMp3s\\TermAlert.wav";
 
                 // Wait Before Creating attacker
@@ -395,6 +398,7 @@ namespace TerminatorAttackers
                 // Play First Sound
                 WMPLib.WindowsMediaPlayer myPlayer;
                 myPlayer = new WMPLib.WindowsMediaPlayer();
+                myPlayer.settings.autoStart = false;
                 myPlayer.URL = "C:\\TerminatorMp3s\\TermAlert.wav";
 
                 // Wait Before Creating attacker
@@ -473,6 +477,7 @@ namespace TerminatorAttackers
                 // Play First Sound
                 WMPLib.WindowsMediaPlayer myPlayer;
                 myPlayer = new WMPLib.WindowsMediaPlayer();
+                myPlayer.settings.autoStart = false;
                 myPlayer.URL = "C:\\TerminatorMp3s\\TermAlert.wav";
 
                 // Wait Before Creating attacker

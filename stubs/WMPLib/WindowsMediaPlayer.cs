@@ -6,16 +6,37 @@ namespace WMPLib
 {
     public class WindowsMediaPlayer
     {
+        string url;
+        bool playing;
+
         public WindowsMediaPlayer()
         {
             controls = new Controls(this);
         }
 
-        /// <summary>Setting it only stores it.</summary>
-        public string URL { get; set; }
+        /// <summary>Loads a sound; with settings.autoStart on (the default) it also plays it.</summary>
+        public string URL
+        {
+            get { return url; }
+            set
+            {
+                url = value;
+                playing = false;
+                if (settings.autoStart)
+                    controls.play();
+            }
+        }
+
+        public Settings settings { get; } = new Settings();
 
         public Controls controls { get; }
 
+        public class Settings
+        {
+            public bool autoStart { get; set; } = true;
+        }
+
+        /// <summary>A sound plays until stop() or the next URL: it has no length here.</summary>
         public class Controls
         {
             readonly WindowsMediaPlayer player;
@@ -27,12 +48,15 @@ namespace WMPLib
 
             public void play()
             {
-                Console.WriteLine("Sound: play " + player.URL);
+                if (!player.playing)
+                    Console.WriteLine("Sound: play " + player.URL);
+                player.playing = true;
             }
 
             public void stop()
             {
                 Console.WriteLine("Sound: stop " + player.URL);
+                player.playing = false;
             }
         }
     }
