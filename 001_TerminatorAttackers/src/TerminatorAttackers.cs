@@ -21,7 +21,7 @@ namespace TerminatorAttackers
         public Ped TimedAttacker6; public Ped TimedAttacker7; public Ped TimedAttacker8; public Ped TimedAttacker9;
 
         // Other Variables
-        int EnemyRelationShipGroup2 = unchecked(Function.Call<int>(Hash.GET_HASH_KEY, "HATES_PLAYER"));
+        int EnemyRelationShipGroup = Function.Call<int>(Hash.GET_HASH_KEY, "HATES_PLAYER");
 
         // Boolean Declarations
         private bool InitializedTimedAttacker1;
@@ -133,7 +133,7 @@ namespace TerminatorAttackers
                 TimedAttacker1 = World.CreatePed(new Model(unchecked((int)0xCDEF5408)), attackerspawnPos);
 
                 // Atacker Stats
-                Function.Call(Hash.SET_PED_RELATIONSHIP_GROUP_HASH, TimedAttacker1, EnemyRelationShipGroup2);
+                Function.Call(Hash.SET_PED_RELATIONSHIP_GROUP_HASH, TimedAttacker1, EnemyRelationShipGroup);
 
                 // Only the player can hurt the attacker, so other hostiles or traffic cannot end
                 // the wave for them.
@@ -235,8 +235,8 @@ namespace TerminatorAttackers
                 TimedAttacker3 = World.CreatePed(new Model(unchecked((int)0xCDEF5408)), attackerspawnPos2);
 
                 // Atacker Stats
-                Function.Call(Hash.SET_PED_RELATIONSHIP_GROUP_HASH, TimedAttacker2, EnemyRelationShipGroup2);
-                Function.Call(Hash.SET_PED_RELATIONSHIP_GROUP_HASH, TimedAttacker3, EnemyRelationShipGroup2);
+                Function.Call(Hash.SET_PED_RELATIONSHIP_GROUP_HASH, TimedAttacker2, EnemyRelationShipGroup);
+                Function.Call(Hash.SET_PED_RELATIONSHIP_GROUP_HASH, TimedAttacker3, EnemyRelationShipGroup);
 
                 TimedAttacker2.IsOnlyDamagedByPlayer = true; TimedAttacker3.IsOnlyDamagedByPlayer = true;
                 TimedAttacker2.Weapons.Give(WeaponHash.AdvancedRifle, 1, true, true); TimedAttacker3.Weapons.Give(WeaponHash.AdvancedRifle, 1, true, true);
@@ -327,8 +327,8 @@ namespace TerminatorAttackers
                 TimedAttacker5 = World.CreatePed(new Model(unchecked((int)0xCDEF5408)), attackerspawnPos2);
 
                 // Atacker Stats
-                Function.Call(Hash.SET_PED_RELATIONSHIP_GROUP_HASH, TimedAttacker4, EnemyRelationShipGroup2);
-                Function.Call(Hash.SET_PED_RELATIONSHIP_GROUP_HASH, TimedAttacker5, EnemyRelationShipGroup2);
+                Function.Call(Hash.SET_PED_RELATIONSHIP_GROUP_HASH, TimedAttacker4, EnemyRelationShipGroup);
+                Function.Call(Hash.SET_PED_RELATIONSHIP_GROUP_HASH, TimedAttacker5, EnemyRelationShipGroup);
 
                 TimedAttacker4.IsOnlyDamagedByPlayer = true; TimedAttacker5.IsOnlyDamagedByPlayer = true;
                 TimedAttacker4.Weapons.Give(WeaponHash.AdvancedRifle, 1, true, true); TimedAttacker5.Weapons.Give(WeaponHash.RPG, 1, true, true);
@@ -412,7 +412,7 @@ namespace TerminatorAttackers
                 TimedAttacker6 = World.CreatePed(new Model(unchecked((int)0xCDEF5408)), attackerspawnPos);
 
                 // Atacker Stats
-                Function.Call(Hash.SET_PED_RELATIONSHIP_GROUP_HASH, TimedAttacker6, EnemyRelationShipGroup2);
+                Function.Call(Hash.SET_PED_RELATIONSHIP_GROUP_HASH, TimedAttacker6, EnemyRelationShipGroup);
 
                 TimedAttacker6.IsOnlyDamagedByPlayer = true;
                 TimedAttacker6.Weapons.Give(WeaponHash.AdvancedRifle, 1, true, true);
@@ -496,9 +496,9 @@ namespace TerminatorAttackers
                 TimedAttacker9 = World.CreatePed(new Model(unchecked((int)0xCDEF5408)), attackerspawnPos3);
 
                 // Atacker Stats
-                Function.Call(Hash.SET_PED_RELATIONSHIP_GROUP_HASH, TimedAttacker7, EnemyRelationShipGroup2);
-                Function.Call(Hash.SET_PED_RELATIONSHIP_GROUP_HASH, TimedAttacker8, EnemyRelationShipGroup2);
-                Function.Call(Hash.SET_PED_RELATIONSHIP_GROUP_HASH, TimedAttacker9, EnemyRelationShipGroup2);
+                Function.Call(Hash.SET_PED_RELATIONSHIP_GROUP_HASH, TimedAttacker7, EnemyRelationShipGroup);
+                Function.Call(Hash.SET_PED_RELATIONSHIP_GROUP_HASH, TimedAttacker8, EnemyRelationShipGroup);
+                Function.Call(Hash.SET_PED_RELATIONSHIP_GROUP_HASH, TimedAttacker9, EnemyRelationShipGroup);
 
                 TimedAttacker7.IsOnlyDamagedByPlayer = true; TimedAttacker8.IsOnlyDamagedByPlayer = true; TimedAttacker9.IsOnlyDamagedByPlayer = true;
                 TimedAttacker7.Weapons.Give(WeaponHash.AdvancedRifle, 1, true, true); TimedAttacker8.Weapons.Give(WeaponHash.RPG, 1, true, true); TimedAttacker9.Weapons.Give(WeaponHash.AdvancedRifle, 1, true, true);
