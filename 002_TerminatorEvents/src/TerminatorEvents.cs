@@ -317,12 +317,12 @@ namespace TerminatorEvents
                     REPLS5.CanBeTargetted = false;
                     REPLS6.CanBeTargetted = false;
 
-                    REPLS1.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
-                    REPLS2.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
-                    REPLS3.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
-                    REPLS4.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
-                    REPLS5.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
-                    REPLS6.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
+                    REPLS1.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
+                    REPLS2.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
+                    REPLS3.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
+                    REPLS4.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
+                    REPLS5.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
+                    REPLS6.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
 
                     // Sets health to 1000 and turns off ragdoll and critical hits. This makes the
                     // guards take much longer to kill, and stops knockdowns and headshots from
@@ -441,12 +441,12 @@ namespace TerminatorEvents
         {
             if (InitializedPlayAnimAlwaysRandEventLS1 == false)
             {
-                REPLS1.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
-                REPLS2.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
-                REPLS3.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
-                REPLS4.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
-                REPLS5.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
-                REPLS6.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
+                REPLS1.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
+                REPLS2.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
+                REPLS3.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
+                REPLS4.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
+                REPLS5.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
+                REPLS6.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
             }
         }
         /// <summary>
@@ -492,12 +492,12 @@ namespace TerminatorEvents
                     REPLS11.CanBeTargetted = false;
                     REPLS12.CanBeTargetted = false;
 
-                    REPLS7.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
-                    REPLS8.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
-                    REPLS9.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
-                    REPLS10.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
-                    REPLS11.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
-                    REPLS12.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
+                    REPLS7.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
+                    REPLS8.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
+                    REPLS9.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
+                    REPLS10.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
+                    REPLS11.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
+                    REPLS12.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
 
                     RETLS3.Health = 1000;
                     RETLS3.CanRagdoll = false;
@@ -592,12 +592,12 @@ namespace TerminatorEvents
         {
             if (InitializedPlayAnimAlwaysRandEventLS2 == false)
             {
-                REPLS7.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
-                REPLS8.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
-                REPLS9.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
-                REPLS10.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
-                REPLS11.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
-                REPLS12.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
+                REPLS7.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
+                REPLS8.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
+                REPLS9.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
+                REPLS10.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
+                REPLS11.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
+                REPLS12.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
             }
         }
         /// <summary>
@@ -643,11 +643,11 @@ namespace TerminatorEvents
                     REPLS16.CanBeTargetted = false;
                     REPLS17.CanBeTargetted = false;
 
-                    REPLS13.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
-                    REPLS14.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
-                    REPLS15.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
-                    REPLS16.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
-                    REPLS17.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
+                    REPLS13.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
+                    REPLS14.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
+                    REPLS15.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
+                    REPLS16.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
+                    REPLS17.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
 
                     RETLS5.Health = 1000;
                     RETLS5.CanRagdoll = false;
@@ -744,11 +744,11 @@ namespace TerminatorEvents
         {
             if (InitializedPlayAnimAlwaysRandEventLS3 == false)
             {
-                REPLS13.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
-                REPLS14.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
-                REPLS15.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
-                REPLS16.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
-                REPLS17.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
+                REPLS13.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
+                REPLS14.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
+                REPLS15.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
+                REPLS16.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
+                REPLS17.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
             }
         }
         /// <summary>
@@ -795,11 +795,11 @@ namespace TerminatorEvents
                     REPLS21.CanBeTargetted = false;
                     REPLS22.CanBeTargetted = false;
 
-                    REPLS18.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
-                    REPLS19.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
-                    REPLS20.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
-                    REPLS21.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
-                    REPLS22.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
+                    REPLS18.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
+                    REPLS19.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
+                    REPLS20.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
+                    REPLS21.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
+                    REPLS22.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
 
                     RETLS8.Health = 1000;
                     RETLS8.CanRagdoll = false;
@@ -896,11 +896,11 @@ namespace TerminatorEvents
         {
             if (InitializedPlayAnimAlwaysRandEventLS4 == false)
             {
-                REPLS18.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
-                REPLS19.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
-                REPLS20.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
-                REPLS21.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
-                REPLS22.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
+                REPLS18.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
+                REPLS19.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
+                REPLS20.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
+                REPLS21.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
+                REPLS22.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
             }
         }
         /// <summary>
@@ -946,12 +946,12 @@ namespace TerminatorEvents
                     REPLS27.CanBeTargetted = false;
                     REPLS28.CanBeTargetted = false;
 
-                    REPLS23.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
-                    REPLS24.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
-                    REPLS25.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
-                    REPLS26.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
-                    REPLS27.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
-                    REPLS28.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
+                    REPLS23.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
+                    REPLS24.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
+                    REPLS25.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
+                    REPLS26.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
+                    REPLS27.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
+                    REPLS28.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
 
                     RETLS11.Health = 1000;
                     RETLS11.CanRagdoll = false;
@@ -1043,12 +1043,12 @@ namespace TerminatorEvents
         {
             if (InitializedPlayAnimAlwaysRandEventLS5 == false)
             {
-                REPLS23.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
-                REPLS24.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
-                REPLS25.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
-                REPLS26.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
-                REPLS27.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
-                REPLS28.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
+                REPLS23.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
+                REPLS24.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
+                REPLS25.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
+                REPLS26.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
+                REPLS27.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
+                REPLS28.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
             }
         }
         /// <summary>
@@ -1094,11 +1094,11 @@ namespace TerminatorEvents
                     REPLS32.CanBeTargetted = false;
                     REPLS33.CanBeTargetted = false;
 
-                    REPLS29.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
-                    REPLS30.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
-                    REPLS31.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
-                    REPLS32.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
-                    REPLS33.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
+                    REPLS29.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
+                    REPLS30.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
+                    REPLS31.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
+                    REPLS32.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
+                    REPLS33.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
 
                     RETLS13.Health = 1000;
                     RETLS13.CanRagdoll = false;
@@ -1195,11 +1195,11 @@ namespace TerminatorEvents
         {
             if (InitializedPlayAnimAlwaysRandEventLS6 == false)
             {
-                REPLS29.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
-                REPLS30.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
-                REPLS31.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
-                REPLS32.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
-                REPLS33.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
+                REPLS29.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
+                REPLS30.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
+                REPLS31.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
+                REPLS32.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
+                REPLS33.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
             }
         }
         /// <summary>
@@ -1284,18 +1284,18 @@ namespace TerminatorEvents
                         REPLS44.CanBeTargetted = false;
                         REPLS45.CanBeTargetted = false;
 
-                        REPLS34.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
-                        REPLS35.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
-                        REPLS36.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
-                        REPLS37.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
-                        REPLS38.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
-                        REPLS39.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
-                        REPLS40.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
-                        REPLS41.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
-                        REPLS42.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
-                        REPLS43.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
-                        REPLS44.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
-                        REPLS45.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
+                        REPLS34.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
+                        REPLS35.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
+                        REPLS36.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
+                        REPLS37.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
+                        REPLS38.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
+                        REPLS39.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
+                        REPLS40.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
+                        REPLS41.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
+                        REPLS42.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
+                        REPLS43.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
+                        REPLS44.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
+                        REPLS45.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
 
                         RETLS16.Health = 1000;
                         RETLS16.CanRagdoll = false;
@@ -1452,18 +1452,18 @@ namespace TerminatorEvents
         {
             if (InitializedPlayAnimAlwaysRandEventLS7 == false)
             {
-                REPLS34.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
-                REPLS35.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
-                REPLS36.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
-                REPLS37.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
-                REPLS38.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
-                REPLS39.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
-                REPLS40.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
-                REPLS41.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
-                REPLS42.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
-                REPLS43.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
-                REPLS44.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
-                REPLS45.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", (float)1, (int)-1, true, (float)1);
+                REPLS34.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
+                REPLS35.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
+                REPLS36.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
+                REPLS37.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
+                REPLS38.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
+                REPLS39.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
+                REPLS40.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
+                REPLS41.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
+                REPLS42.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
+                REPLS43.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
+                REPLS44.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
+                REPLS45.Task.PlayAnimation("random@arrests", "kneeling_arrest_idle", 1f, -1, true, 1f);
             }
         }
         /// <summary>
@@ -1474,7 +1474,7 @@ namespace TerminatorEvents
         {
             if (InitializedSTOPboolsStartedRandEventLS7 == false)
             {
-                if ((InitializedPrisonerComplete1 == false && InitializedPrisonerComplete2 == false && InitializedPrisonerComplete3 == false && InitializedPrisonerComplete4 == false && InitializedPrisonerComplete5 == false && InitializedPrisonerComplete6 == false))
+                if (InitializedPrisonerComplete1 == false && InitializedPrisonerComplete2 == false && InitializedPrisonerComplete3 == false && InitializedPrisonerComplete4 == false && InitializedPrisonerComplete5 == false && InitializedPrisonerComplete6 == false)
                 {
                     // Clears the lock that OnTickRandEventLS7 checks first. Its start still waits
                     // for the player to enter the zone.
