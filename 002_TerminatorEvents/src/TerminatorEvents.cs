@@ -165,13 +165,13 @@ namespace TerminatorEvents
         WindowsMediaPlayer PrisonerTheme6 = new WindowsMediaPlayer();
         WindowsMediaPlayer PrisonerTheme7 = new WindowsMediaPlayer();
 
-        WindowsMediaPlayer UnlockSound1 = new WindowsMediaPlayer();
-        WindowsMediaPlayer UnlockSound2 = new WindowsMediaPlayer();
-        WindowsMediaPlayer UnlockSound3 = new WindowsMediaPlayer();
-        WindowsMediaPlayer UnlockSound4 = new WindowsMediaPlayer();
-        WindowsMediaPlayer UnlockSound5 = new WindowsMediaPlayer();
-        WindowsMediaPlayer UnlockSound6 = new WindowsMediaPlayer();
-        WindowsMediaPlayer UnlockSound7 = new WindowsMediaPlayer();
+        WindowsMediaPlayer CompletedSound1 = new WindowsMediaPlayer();
+        WindowsMediaPlayer CompletedSound2 = new WindowsMediaPlayer();
+        WindowsMediaPlayer CompletedSound3 = new WindowsMediaPlayer();
+        WindowsMediaPlayer CompletedSound4 = new WindowsMediaPlayer();
+        WindowsMediaPlayer CompletedSound5 = new WindowsMediaPlayer();
+        WindowsMediaPlayer CompletedSound6 = new WindowsMediaPlayer();
+        WindowsMediaPlayer CompletedSound7 = new WindowsMediaPlayer();
 
         /// <summary>
         /// This is the hash of the relationship group name, not a group handle. The guards are
@@ -365,8 +365,8 @@ namespace TerminatorEvents
                 if (RETLS1.Exists() && RETLS1.IsDead && RETLS2.Exists() && RETLS2.IsDead)
                 {
                     PrisonerTheme1.controls.stop();
-                    UnlockSound1.URL = @"C:\TerminatorMp3s\CompletedSound.wav";
-                    UnlockSound1.controls.play();
+                    CompletedSound1.URL = @"C:\TerminatorMp3s\CompletedSound.wav";
+                    CompletedSound1.controls.play();
 
                     // Marks event 1 as done for the event 7 unlock. False here means complete.
                     InitializedPrisonerComplete1 = false;
@@ -532,8 +532,8 @@ namespace TerminatorEvents
                 if (RETLS3.Exists() && RETLS3.IsDead && RETLS4.Exists() && RETLS4.IsDead)
                 {
                     PrisonerTheme2.controls.stop();
-                    UnlockSound2.URL = @"C:\TerminatorMp3s\CompletedSound.wav";
-                    UnlockSound2.controls.play();
+                    CompletedSound2.URL = @"C:\TerminatorMp3s\CompletedSound.wav";
+                    CompletedSound2.controls.play();
 
                     // Marks event 2 complete for the event 7 unlock.
                     InitializedPrisonerComplete2 = false;
@@ -684,8 +684,8 @@ namespace TerminatorEvents
                 if (RETLS5.Exists() && RETLS5.IsDead && RETLS6.Exists() && RETLS6.IsDead && RETLS7.Exists() && RETLS7.IsDead)
                 {
                     PrisonerTheme3.controls.stop();
-                    UnlockSound3.URL = @"C:\TerminatorMp3s\CompletedSound.wav";
-                    UnlockSound3.controls.play();
+                    CompletedSound3.URL = @"C:\TerminatorMp3s\CompletedSound.wav";
+                    CompletedSound3.controls.play();
 
                     // Marks event 3 complete for the event 7 unlock.
                     InitializedPrisonerComplete3 = false;
@@ -836,8 +836,8 @@ namespace TerminatorEvents
                 if (RETLS8.Exists() && RETLS8.IsDead && RETLS9.Exists() && RETLS9.IsDead && RETLS10.Exists() && RETLS10.IsDead)
                 {
                     PrisonerTheme4.controls.stop();
-                    UnlockSound4.URL = @"C:\TerminatorMp3s\CompletedSound.wav";
-                    UnlockSound4.controls.play();
+                    CompletedSound4.URL = @"C:\TerminatorMp3s\CompletedSound.wav";
+                    CompletedSound4.controls.play();
 
                     // Marks event 4 complete for the event 7 unlock.
                     InitializedPrisonerComplete4 = false;
@@ -983,8 +983,8 @@ namespace TerminatorEvents
                 if (RETLS11.Exists() && RETLS11.IsDead && RETLS12.Exists() && RETLS12.IsDead)
                 {
                     PrisonerTheme5.controls.stop();
-                    UnlockSound5.URL = @"C:\TerminatorMp3s\CompletedSound.wav";
-                    UnlockSound5.controls.play();
+                    CompletedSound5.URL = @"C:\TerminatorMp3s\CompletedSound.wav";
+                    CompletedSound5.controls.play();
 
                     // Marks event 5 complete for the event 7 unlock.
                     InitializedPrisonerComplete5 = false;
@@ -1135,8 +1135,8 @@ namespace TerminatorEvents
                 if (RETLS13.Exists() && RETLS13.IsDead && RETLS14.Exists() && RETLS14.IsDead && RETLS15.Exists() && RETLS15.IsDead)
                 {
                     PrisonerTheme6.controls.stop();
-                    UnlockSound6.URL = @"C:\TerminatorMp3s\CompletedSound.wav";
-                    UnlockSound6.controls.play();
+                    CompletedSound6.URL = @"C:\TerminatorMp3s\CompletedSound.wav";
+                    CompletedSound6.controls.play();
 
                     // Marks event 6 complete for the event 7 unlock.
                     InitializedPrisonerComplete6 = false;
@@ -1366,8 +1366,8 @@ namespace TerminatorEvents
                 if (RETLS16.Exists() && RETLS16.IsDead && RETLS17.Exists() && RETLS17.IsDead && RETLS18.Exists() && RETLS18.IsDead && RETLS19.Exists() && RETLS19.IsDead && RETLS20.Exists() && RETLS20.IsDead && RETLS21.Exists() && RETLS21.IsDead && RETLS22.Exists() && RETLS22.IsDead && RETLS23.Exists() && RETLS23.IsDead && RETLS24.Exists() && RETLS24.IsDead)
                 {
                     PrisonerTheme7.controls.stop();
-                    UnlockSound7.URL = @"C:\TerminatorMp3s\CompletedSound.wav";
-                    UnlockSound7.controls.play();
+                    CompletedSound7.URL = @"C:\TerminatorMp3s\CompletedSound.wav";
+                    CompletedSound7.controls.play();
 
                     InitializedPlayAnimAlwaysRandEventLS7 = true;
                     UI.Notify("You Have Completed All Prisoner Events");
