@@ -59,7 +59,7 @@ namespace TerminatorEvents
             Tick += PlayAnimAlwaysRandEventLS7;
             // Unlocks event 7. It is added after the six events so it reads the completion flags
             // those events set on this tick.
-            Tick += boolsStartedRandEventLS7;
+            Tick += UnlockRandEventLS7;
             // Sets the map icon on the six start blips.
             Tick += ChangeBlipsTick;
 
@@ -148,7 +148,7 @@ namespace TerminatorEvents
 
 
         /// <summary>
-        /// Stays null until events 1-6 are all complete. Only boolsStartedRandEventLS7 assigns it
+        /// Stays null until events 1-6 are all complete. Only UnlockRandEventLS7 assigns it
         /// before OnTickRandEventLS7 can remove it.
         /// </summary>
         Blip RELS7Blip = null;
@@ -225,7 +225,7 @@ namespace TerminatorEvents
         bool InitializedNotInAreaRandEventLS6 = true;
         bool InitializedPlayAnimAlwaysRandEventLS6 = true;
         /// <summary>
-        /// Event 7 starts locked, so its start handler is skipped until boolsStartedRandEventLS7
+        /// Event 7 starts locked, so its start handler is skipped until UnlockRandEventLS7
         /// clears this flag.
         /// </summary>
         bool InitializedRandEventLS7 = true;
@@ -233,7 +233,7 @@ namespace TerminatorEvents
         /// When false, the unlock check runs every tick. Once it is true, the unlock has happened
         /// and is never repeated.
         /// </summary>
-        bool InitializedSTOPboolsStartedRandEventLS7 = false;
+        bool InitializedUnlockRandEventLS7 = false;
         bool InitializedTdeadcheckRandEventLS7 = true;
         bool InitializedNotInAreaRandEventLS7 = true;
         bool InitializedPlayAnimAlwaysRandEventLS7 = true;
@@ -1470,9 +1470,9 @@ namespace TerminatorEvents
         /// One-time unlock of event 7. It runs every tick until all six events are done, then sets
         /// the stop flag so the blip and notice appear only once.
         /// </summary>
-        void boolsStartedRandEventLS7(object sender, EventArgs e)
+        void UnlockRandEventLS7(object sender, EventArgs e)
         {
-            if (InitializedSTOPboolsStartedRandEventLS7 == false)
+            if (InitializedUnlockRandEventLS7 == false)
             {
                 if (InitializedPrisonerComplete1 == false && InitializedPrisonerComplete2 == false && InitializedPrisonerComplete3 == false && InitializedPrisonerComplete4 == false && InitializedPrisonerComplete5 == false && InitializedPrisonerComplete6 == false)
                 {
@@ -1485,7 +1485,7 @@ namespace TerminatorEvents
                     // the whole script for that second.
                     Script.Wait(1000);
                     RELS7Blip.Sprite = BlipSprite.Rampage;
-                    InitializedSTOPboolsStartedRandEventLS7 = true;
+                    InitializedUnlockRandEventLS7 = true;
                 }
             }
         }
